@@ -128,7 +128,7 @@ public class ElnonorUtilityAndroid
     {
         // The call is ignored while a share is already in progress.
         if (!mIsProcessing)
-            aMonoBehavior.StartCoroutine("ShareAppUrlHandler");
+            aMonoBehavior.StartCoroutine(ShareAppUrlHandler());
     }
 
     // ***** UTILITY METHODS THAT CAN BE CALLED DIRECTLY *****

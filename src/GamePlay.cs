@@ -851,8 +851,8 @@ public class GamePlay : MonoBehaviour
 	}
 
 	/// <summary>
-	/// isArrow follows the last pot checked in index order, so a pot with no overlap later in the
-	/// list clears an arrow set by an earlier one.
+	/// isArrow follows the first pot in index order that overlaps the held pot; the search stops
+	/// there, so a later pot with no overlap does not clear it.
 	/// </summary>
 	void ShowArrow ()
 	{
@@ -870,6 +870,7 @@ public class GamePlay : MonoBehaviour
 											isArrow = true;
 									}
 									mlistPot [mPotSelectedIndex].potColorChange = true;
+									break;
 							} else {
 									isArrow = false;
 							}
@@ -1166,7 +1167,7 @@ public class GamePlay : MonoBehaviour
 	{
 			// Runs every frame during play, so the static star count always reflects the state at
 			// the moment the result scene loads.
-			if (GameModel.mshowStars == GameModel.showStars.MovesOnly || GameModel.mshowStars == GameModel.showStars.MovesAndTimer) {
+			if (GameModel.mshowStars == GameModel.showStars.Moves || GameModel.mshowStars == GameModel.showStars.MovesAndTimer) {
 					int MovesAchieved = 0;
 					int TimerAchieved = 0;
 

@@ -50,9 +50,8 @@ public class Pot : MonoBehaviour {
 			// 40.
 			mRectWater.height = (waterLevel * (mRectWater.width)) /capacity; 
 			mRectWater.x =  mRectPot.x + ScaleX(21);
-			// Keeps the water bottom ScaleY(9) above the pot bottom, while MovePot and Realease
-			// use ScaleY(8).
-			mRectWater.y = mRectPot.y + (mRectPot.height - (mRectWater.height + ScaleY(9)));
+			// Keeps the water bottom ScaleY(8) above the pot bottom, as MovePot and Realease do.
+			mRectWater.y = mRectPot.y + (mRectPot.height - (mRectWater.height + ScaleY(8)));
 		}
 	}
 	
