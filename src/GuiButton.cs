@@ -24,7 +24,7 @@ public class GuiButton {
 			mTexturePressed = Resources.Load<Texture2D>(aTexturePressed);
 		}
 		mId = aId;
-		mRect = new Rect(ScaleX(x), ScaleY(y), ScaleX(mTexture.width), ScaleY(mTexture.height));
+		mRect = new Rect(AlertHandlerPlugin.ScaleX(x), AlertHandlerPlugin.ScaleY(y), AlertHandlerPlugin.ScaleX(mTexture.width), AlertHandlerPlugin.ScaleY(mTexture.height));
 	}
 
 	public float X{
@@ -97,17 +97,5 @@ public class GuiButton {
 		}else{
 			GUI.DrawTexture(mRect, mTexture);
 		}
-	}
-
-	private float ScaleX(float x){
-		float factor = ((Screen.width - 800.0f) / 800.0f)*100;
-		float scaleValue = (x * factor) / 100;
-		return x + scaleValue;
-	}
-
-	private float ScaleY(float y){
-		float factor = ((Screen.height - 480.0f) / 480.0f) * 100;
-		float  scaleValue = (y * factor) / 100;
-		return y + scaleValue;
 	}
 }

@@ -44,21 +44,19 @@ public static class Scenes
 			aParticles.transform.parent = aGame.transform;
 			aParticles.AddComponent<ParticleEmitter>();
 		});
-		Engine.RegisterScene("LevelComplete", () => {
-			MainCamera();
-			GameObject aScreen = new GameObject("LevelComplete");
-			aScreen.AddComponent<LevelComplete>();
-			aScreen.AddComponent<AddFullFrame>();
-			aScreen.AddComponent<BannerAddImp>();
-		});
-		Engine.RegisterScene("LevelFailed", () => {
-			MainCamera();
-			GameObject aScreen = new GameObject("LevelFailed");
-			aScreen.AddComponent<LevelFailed>();
-			aScreen.AddComponent<AddFullFrame>();
-			aScreen.AddComponent<BannerAddImp>();
-		});
+		Engine.RegisterScene("LevelComplete", ResultScreen<LevelComplete>);
+		Engine.RegisterScene("LevelFailed", ResultScreen<LevelFailed>);
 		Engine.RegisterScene("Promotion", MainCamera);
+	}
+
+	/// <summary>A result screen, with its full-screen ad and its banner.</summary>
+	private static void ResultScreen<T>() where T : MonoBehaviour, new()
+	{
+		MainCamera();
+		GameObject aScreen = new GameObject(typeof(T).Name);
+		aScreen.AddComponent<T>();
+		aScreen.AddComponent<AddFullFrame>();
+		aScreen.AddComponent<BannerAddImp>();
 	}
 
 	private static void MainCamera()
