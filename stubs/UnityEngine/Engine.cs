@@ -55,28 +55,20 @@ namespace UnityEngine
 			Input.sKeysDown = aKeysDown;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour aBehaviour in Behaviours()) {
-				if (!aBehaviour.mStarted && aBehaviour.gameObject.mAlive) {
+				if (!aBehaviour.mStarted) {
 					aBehaviour.mStarted = true;
 					Invoke(aBehaviour, "Start");
 				}
 			}
-			foreach (MonoBehaviour aBehaviour in Behaviours()) {
-				if (aBehaviour.mStarted && aBehaviour.gameObject.mAlive)
-					Invoke(aBehaviour, "Update");
-			}
+			InvokeStarted("Update");
 			DrawList.Clear();
 			GUI.matrix = new Matrix4x4();
 			GUI.color = new Color(1, 1, 1, 1);
-			foreach (MonoBehaviour aBehaviour in Behaviours()) {
-				if (aBehaviour.mStarted && aBehaviour.gameObject.mAlive)
-					Invoke(aBehaviour, "OnGUI");
-			}
+			InvokeStarted("OnGUI");
 			List<KeyValuePair<MonoBehaviour, IEnumerator>> aWaiting = new List<KeyValuePair<MonoBehaviour, IEnumerator>>(sEndOfFrame);
 			sEndOfFrame.Clear();
-			foreach (KeyValuePair<MonoBehaviour, IEnumerator> aRoutine in aWaiting) {
-				if (aRoutine.Key.gameObject.mAlive)
-					Resume(aRoutine.Key, aRoutine.Value);
-			}
+			foreach (KeyValuePair<MonoBehaviour, IEnumerator> aRoutine in aWaiting)
+				Resume(aRoutine.Key, aRoutine.Value);
 			Input.sTouches = new Touch[0];
 			Input.sKeysDown = new KeyCode[0];
 			if (sPendingScene != null) {
@@ -98,12 +90,8 @@ namespace UnityEngine
 				Debug.Log("Level '" + aName + "' couldn't be loaded because it is not registered");
 				return;
 			}
-			foreach (GameObject aObject in sObjects) {
-				if (!aObject.mKeep)
-					aObject.mAlive = false;
-			}
-			sObjects.RemoveAll(aObject => !aObject.mAlive);
-			sEndOfFrame.RemoveAll(aRoutine => !aRoutine.Key.gameObject.mAlive);
+			sObjects.RemoveAll(aObject => !aObject.mKeep);
+			sEndOfFrame.RemoveAll(aRoutine => !sObjects.Contains(aRoutine.Key.gameObject));
 			int aFirst = sObjects.Count;
 			Scene = aName;
 			Console.WriteLine("Scene: " + aName);
@@ -126,6 +114,15 @@ namespace UnityEngine
 				}
 			}
 			return aList;
+		}
+
+		/// <summary>Calls the method on each behaviour whose Start has run.</summary>
+		private static void InvokeStarted(string aMethod)
+		{
+			foreach (MonoBehaviour aBehaviour in Behaviours()) {
+				if (aBehaviour.mStarted)
+					Invoke(aBehaviour, aMethod);
+			}
 		}
 
 		private static void Invoke(object aTarget, string aMethod)
@@ -204,7 +201,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public readonly Transform transform = new Transform();
 		internal readonly List<Component> mComponents = new List<Component>();
-		internal bool mAlive = true;
 		internal bool mKeep;
 
 		public GameObject(string aName = "GameObject")
@@ -233,7 +229,7 @@ namespace UnityEngine
 
 		public static GameObject FindGameObjectWithTag(string aTag)
 		{
-			return Engine.sObjects.Find(aObject => aObject.mAlive && aObject.tag == aTag);
+			return Engine.sObjects.Find(aObject => aObject.tag == aTag);
 		}
 	}
 

@@ -93,11 +93,6 @@ public static class GameDriver
 		return GameObject.FindGameObjectWithTag("AudioPlayer").GetComponent<AudioPlayer1>();
 	}
 
-	public static object Field(Type aType, object aTarget, string aName)
-	{
-		return aType.GetField(aName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).GetValue(aTarget);
-	}
-
 	public static void SetField(Type aType, object aTarget, string aName, object aValue)
 	{
 		aType.GetField(aName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).SetValue(aTarget, aValue);

@@ -5,7 +5,7 @@ using Xunit;
 public class GamePlayTests
 {
 	// Pot centres of the row, the tank, the scale, and the intro panel's button, in screen pixels.
-	private const float POT_Y = 330, POT0_X = 310, POT1_X = 460, POT2_X = 610, TANK_X = 80;
+	private const float POT_Y = 330, POT0_X = 310, POT1_X = 460, TANK_X = 80;
 	private const float TARGET_BUTTON_X = 425, TARGET_BUTTON_Y = 339;
 
 	private static string PotLabel(int aIndex)
