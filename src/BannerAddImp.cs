@@ -1,19 +1,24 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the banner's place and visibility as the screen gives them each frame.
+/// Keeps the banner's visibility as the screen gives it each frame and applies it in its own next
+/// Update, so a frame that hides the banner and loads another scene does not show it again. The
+/// SDK places a banner only at a screen edge, so the place given is not used.
 /// </summary>
 public class BannerAddImp : MonoBehaviour {
 
-	private bool mIsTop;
-	private int mX;
-	private int mY;
-	private bool mIsVisible;
+	// The screens that hold this show their banner from Start.
+	private bool mIsVisible = true;
 
 	public void SetXAndY(bool aIsTop, int aX, int aY, bool aIsVisible){
-		mIsTop = aIsTop;
-		mX = aX;
-		mY = aY;
 		mIsVisible = aIsVisible;
+	}
+
+	void Update(){
+		if(mIsVisible){
+			InitializeAddHandler._GoogleBannerBottomAd.ShowGoogleBannerAdd();
+		} else {
+			InitializeAddHandler._GoogleBannerBottomAd.HideGoogleBanner();
+		}
 	}
 }

@@ -969,8 +969,8 @@ public class GamePlay : MonoBehaviour
 							}
 							InitializeAddHandler._GoogleBannerBottomAd.HideGoogleBanner ();
 							// Stores the next level number as the one reached before the
-							// completion scene loads.
-							PlayerPrefs.SetInt ("LevelPlayed", (GameModel.mLevel + 1));
+							// completion scene loads, unless a higher one is reached already.
+							PlayerPrefs.SetInt ("LevelPlayed", Mathf.Max (PlayerPrefs.GetInt ("LevelPlayed", 1), GameModel.mLevel + 1));
 							Application.LoadLevel ("LevelComplete");
 					}
 			} else if (GameModel.TARGET_MOVES_COUNT != 0 && mMovesCount <= 0) {

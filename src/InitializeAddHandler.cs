@@ -33,11 +33,13 @@ public class InitializeAddHandler {
 	}
 
 	/// <summary>
-	/// A banner created once at its position, then shown and hidden as the screens ask.
+	/// A banner created once at its position, then shown and hidden as the screens ask; the SDK's
+	/// client is asked only when that changes.
 	/// </summary>
 	public class GoogleBannerAdd {
 		private AdPosition mPosition;
 		private IGoogleMobileAdsBannerClient mBannerClient;
+		private bool mIsShown;
 
 		public GoogleBannerAdd(AdPosition aPosition){
 			mPosition = aPosition;
@@ -53,11 +55,17 @@ public class InitializeAddHandler {
 		}
 
 		public void ShowGoogleBannerAdd(){
-			BannerClient().ShowBannerView();
+			if(!mIsShown){
+				BannerClient().ShowBannerView();
+				mIsShown = true;
+			}
 		}
 
 		public void HideGoogleBanner(){
-			BannerClient().HideBannerView();
+			if(mIsShown){
+				BannerClient().HideBannerView();
+				mIsShown = false;
+			}
 		}
 	}
 }

@@ -113,8 +113,8 @@ public class LevelComplete : MonoBehaviour {
 					GameModel.mGameLevel++;
 				}
 			// "LevelPlayed" is what LevelScreen reads as the unlocked count, so this save unlocks
-			// the next level.
-			PlayerPrefs.SetInt ("LevelPlayed", GameModel.mGameLevel);
+			// the next level, unless a higher one is unlocked already.
+			PlayerPrefs.SetInt ("LevelPlayed", Mathf.Max (PlayerPrefs.GetInt ("LevelPlayed", 1), GameModel.mGameLevel));
 			InitializeAddHandler._GoogleBannerBottomAd.HideGoogleBanner();
 			
 				

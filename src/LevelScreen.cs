@@ -277,8 +277,8 @@ public class LevelScreen : MonoBehaviour {
 		
 		if (IsTracking) {
 			// Only unlocked buttons get input while no slide is running, so locked levels cannot
-			// be started.
-			for (int i=0; i<GameModel.mUnLockedLevel; i++) {
+			// be started; past level 40 all of them are unlocked.
+			for (int i=0; i<GameModel.mUnLockedLevel && i<mLevelButton.Length; i++) {
 				mLevelButton[i].HandleInput ();
 			}
 		}

@@ -36,10 +36,10 @@ public static class Scenes
 		Engine.RegisterScene("GamePlay", () => {
 			MainCamera();
 			GameObject aGame = new GameObject("GamePlay");
+			aGame.AddComponent<BannerAddImp>();
 			Serialize(aGame.AddComponent<GamePlay>(), "_SoundClip", new AudioClip[] {
 				new AudioClip("failed", 1.5f), new AudioClip("fill", 1f), new AudioClip("pour", 1f), new AudioClip("complete", 2f) });
 			aGame.AddComponent<AudioSource>();
-			aGame.AddComponent<BannerAddImp>();
 			GameObject aParticles = new GameObject("WaterParticles");
 			aParticles.transform.parent = aGame.transform;
 			aParticles.AddComponent<ParticleEmitter>();
@@ -49,14 +49,18 @@ public static class Scenes
 		Engine.RegisterScene("Promotion", MainCamera);
 	}
 
-	/// <summary>A result screen, with its full-screen ad and its banner.</summary>
+	/// <summary>
+	/// A result screen, with its full-screen ad and its banner. As in GamePlay, BannerAddImp runs
+	/// first, so that what the last frame's OnGUI asked is applied before the screen's own Update
+	/// may hide the banner and load another scene.
+	/// </summary>
 	private static void ResultScreen<T>() where T : MonoBehaviour, new()
 	{
 		MainCamera();
 		GameObject aScreen = new GameObject(typeof(T).Name);
+		aScreen.AddComponent<BannerAddImp>();
 		aScreen.AddComponent<T>();
 		aScreen.AddComponent<AddFullFrame>();
-		aScreen.AddComponent<BannerAddImp>();
 	}
 
 	private static void MainCamera()

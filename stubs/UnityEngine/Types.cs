@@ -92,6 +92,8 @@ namespace UnityEngine
 		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
 
 		public static float Abs(float f) { return Math.Abs(f); }
+
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public enum KeyCode { None, Escape }

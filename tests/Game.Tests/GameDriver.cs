@@ -17,7 +17,10 @@ public static class GameDriver
 
 	public static string Output { get { return sOutput.ToString(); } }
 
-	/// <summary>Boots at Splash with the game's settings as a fresh install has them.</summary>
+	/// <summary>
+	/// Boots at Splash with the game's settings as a fresh install has them, the level pages at
+	/// their start and the banner not yet shown.
+	/// </summary>
 	public static void Start()
 	{
 		sOutput = new StringWriter();
@@ -27,6 +30,8 @@ public static class GameDriver
 		GameModel.mLevel = 1;
 		GameModel.mGameLevel = 1;
 		GameModel._GameScene = GameModel.GameScene.Menu;
+		SetField(typeof(LevelScreen), null, "isDefineView", false);
+		InitializeAddHandler._GoogleBannerBottomAd = new InitializeAddHandler.GoogleBannerAdd(GoogleMobileAds.Api.AdPosition.Bottom);
 		Scenes.Register();
 		Engine.Boot("Splash");
 	}
@@ -86,6 +91,12 @@ public static class GameDriver
 	public static Drawn[] DrawnStartingWith(string aPrefix)
 	{
 		return Engine.DrawList.Where(aDrawn => aDrawn.Name.StartsWith(aPrefix)).ToArray();
+	}
+
+	/// <summary>Whether the last thing the ad SDK was asked of the banner is to show it.</summary>
+	public static bool BannerShown()
+	{
+		return Output.LastIndexOf("Banner ad: show") > Output.LastIndexOf("Banner ad: hide");
 	}
 
 	public static AudioPlayer1 Music()

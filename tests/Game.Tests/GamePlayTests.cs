@@ -7,6 +7,7 @@ public class GamePlayTests
 	// Pot centres of the row, the tank, the scale, and the intro panel's button, in screen pixels.
 	private const float POT_Y = 330, POT0_X = 310, POT1_X = 460, TANK_X = 80;
 	private const float TARGET_BUTTON_X = 425, TARGET_BUTTON_Y = 339;
+	private const float NEXT_X = 147, NEXT_Y = 265;
 
 	private static string PotLabel(int aIndex)
 	{
@@ -22,18 +23,24 @@ public class GamePlayTests
 		GameDriver.Frames(30);
 	}
 
-	[Fact]
-	public void Level1SolvedCompletesWithLevelPlayedAndThreeStarsSaved()
+	/// <summary>Plays level 1 to its target, 1 of 4 ltr in the left jug.</summary>
+	private static void SolveLevel1()
 	{
-		GameDriver.Start();
 		GameDriver.Play(1);
-		Assert.Contains("Banner ad: show", GameDriver.Output);
 		Program.Drag(POT1_X, POT_Y, TANK_X, POT_Y);
 		Program.Drag(POT1_X, POT_Y, POT0_X, POT_Y);
 		Program.Tap(POT0_X, POT_Y, 1);
 		Program.Tap(POT0_X, POT_Y, 2);
 		Program.Drag(POT1_X, POT_Y, POT0_X, POT_Y);
 		GameDriver.Frames(1);
+	}
+
+	[Fact]
+	public void Level1SolvedCompletesWithLevelPlayedAndThreeStarsSaved()
+	{
+		GameDriver.Start();
+		SolveLevel1();
+		Assert.Contains("Banner ad: show", GameDriver.Output);
 		Assert.Equal("<color=white>1/4</color>", PotLabel(0));
 
 		GameDriver.FramesUntilSceneChanges(60);
@@ -41,6 +48,23 @@ public class GamePlayTests
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelPlayed"));
 		GameDriver.Frames(1);
 		Assert.Equal(3, PlayerPrefs.GetInt("LevelStars1"));
+	}
+
+	[Fact]
+	public void ReplayingAWonLevelAndGoingOnKeepsTheHigherLevelsOpen()
+	{
+		GameDriver.Start();
+		PlayerPrefs.SetInt("LevelPlayed", 4);
+		SolveLevel1();
+		GameDriver.FramesUntilSceneChanges(60);
+		Assert.Equal(4, PlayerPrefs.GetInt("LevelPlayed"));
+
+		GameDriver.Frames(2);
+		GameDriver.Escape();
+		GameDriver.Tap(NEXT_X, NEXT_Y);
+		Assert.Equal("GamePlay", Engine.Scene);
+		Assert.Equal(2, GameModel.mLevel);
+		Assert.Equal(4, PlayerPrefs.GetInt("LevelPlayed"));
 	}
 
 	[Fact]

@@ -43,6 +43,21 @@ public class LevelScreenTests
 	}
 
 	[Fact]
+	public void PastFortyLevelsTheLastLevelStaysOpenAndPlays()
+	{
+		GameDriver.Start();
+		PlayerPrefs.SetInt("LevelPlayed", 42);
+		GameDriver.Load("LevelScreen");
+		Assert.Equal(0, GameDriver.CountDrawn("LevelSelectionImage/Lock-icon"));
+		for (int i = 0; i < 3; i++)
+			Flick(700, 100);
+		Rect aLevel40 = GameDriver.DrawnStartingWith("LevelSelectionImage/Button-1")[39].Rect;
+		GameDriver.Tap(aLevel40.x + aLevel40.width / 2, aLevel40.y + aLevel40.height / 2);
+		Assert.Equal("GamePlay", Engine.Scene);
+		Assert.Equal(40, GameModel.mLevel);
+	}
+
+	[Fact]
 	public void FlickMovesToTheNextPageAndBack()
 	{
 		OpenLevelScreen();

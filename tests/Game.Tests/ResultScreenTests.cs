@@ -106,4 +106,14 @@ public class ResultScreenTests
 		GameDriver.Escape();
 		Assert.Equal("LevelScreen", Engine.Scene);
 	}
+
+	[Fact]
+	public void FailedScreenShowsItsBannerAgainAfterEscapeClosesRateUs()
+	{
+		Open("LevelFailed", 9, 1);
+		GameDriver.Tap(380, BUTTON_Y);
+		GameDriver.Escape();
+		Assert.False(GameDriver.Drawn("RateUs/background"));
+		Assert.True(GameDriver.BannerShown());
+	}
 }
