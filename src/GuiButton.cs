@@ -77,7 +77,6 @@ public class GuiButton {
 				break;
 			case TouchPhase.Ended:
 				if(mIsPressed && mRect.Contains(aPosition)){
-					mIsPressed = false;
 					if(ButtonPressedEvent != null){
 						ButtonPressedEvent(mId);
 					}
