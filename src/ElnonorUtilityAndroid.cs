@@ -139,7 +139,7 @@ public class ElnonorUtilityAndroid
         // Notes, Added title / header tags for facebook incase user choose Messenger. Else messenger share the URL and blank subject/  body.
         string subject = "Game for You";
         //On Google PlayStore, market:// links will launch the Play Store App on any Android Device. On Amazon Appstore, amzn:// links will launch the Amazon Appstore App on any Android Device. NOTE: the URL following the amzn:// protocol will always start with a /, even if the link has no trailing slash. market:// links must end with a trailing slash.
-        string body = "Hi! sharing you awesome game " + GetGameName() + ". https://market://details?id=" + GetPackageName();
+        string body = "Hi! sharing you awesome game " + GetGameName() + ". market://details?id=" + GetPackageName();
 
         // The flag is set before yielding, so a second call during the wait frame is rejected.
         mIsProcessing = true;

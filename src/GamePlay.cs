@@ -545,14 +545,17 @@ public class GamePlay : MonoBehaviour
 							if (isWaterDrop) {
 									Rotation ();
 							}
-							float pivot_x = mlistPot [mPotSelectedIndex].RectPot.x + mlistPot [mPotSelectedIndex].RectPot.width / 2.0f;
-							float pivot_y = mlistPot [mPotSelectedIndex].RectPot.y + mlistPot [mPotSelectedIndex].RectPot.height / 2.0f;
-							Vector2 pivot = new Vector2 (pivot_x, pivot_y);
-							GUIUtility.RotateAroundPivot (angle, pivot);
-							mlistPot [mPotSelectedIndex].draw ();
-							// Restores the matrix so the rotation applies only to the selected
-							// pot, not to the GUI drawn after it.
-							GUI.matrix = matrixBackup;
+							// No pot is selected (-1) until the first one is picked up.
+							if (mPotSelectedIndex >= 0) {
+									float pivot_x = mlistPot [mPotSelectedIndex].RectPot.x + mlistPot [mPotSelectedIndex].RectPot.width / 2.0f;
+									float pivot_y = mlistPot [mPotSelectedIndex].RectPot.y + mlistPot [mPotSelectedIndex].RectPot.height / 2.0f;
+									Vector2 pivot = new Vector2 (pivot_x, pivot_y);
+									GUIUtility.RotateAroundPivot (angle, pivot);
+									mlistPot [mPotSelectedIndex].draw ();
+									// Restores the matrix so the rotation applies only to the selected
+									// pot, not to the GUI drawn after it.
+									GUI.matrix = matrixBackup;
+							}
 					} catch (Exception) {
 
 					}

@@ -140,7 +140,7 @@ public class LevelFailed : MonoBehaviour {
 	public IEnumerator ShareScreenshot () {
 		string mSubject = "Game for You";
 		string mBody = "Hi! sharing you awesome game "+
-			ElnonorUtilityAndroid.GetGameName()+". https://market://details?id="+ElnonorUtilityAndroid.GetPackageName();
+			ElnonorUtilityAndroid.GetGameName()+". market://details?id="+ElnonorUtilityAndroid.GetPackageName();
 		mIsProcessing = true;
 		
 		// Waits for the end of the frame before building the intent.

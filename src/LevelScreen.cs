@@ -1,5 +1,5 @@
 using UnityEngine;
-using System.Threading;
+using System.Collections;
 
 /// <summary>
 /// Level-selection grid: 40 levels laid out as 10 per page across 4 screen-wide pages that are
@@ -68,6 +68,7 @@ public class LevelScreen : MonoBehaviour {
 	private LevelStar[] mlevelStart = new LevelStar[40];
 	public int XCord;
 	private bool isRectUpdated = false;
+	private IEnumerator mSlide;
 
 	// Use this for initialization
 	void Start () {
@@ -258,7 +259,8 @@ public class LevelScreen : MonoBehaviour {
 					IsTracking = false;
 					isRightFromLeft = true;
 					isLeftFromRight = false;
-					MoveButtons ();
+					mSlide = MoveButtons ();
+					StartCoroutine (mSlide);
 				}
 			}
 			
@@ -268,7 +270,8 @@ public class LevelScreen : MonoBehaviour {
 					IsTracking = false;
 					isRightFromLeft = false;
 					isLeftFromRight = true;
-					MoveButtons ();
+					mSlide = MoveButtons ();
+					StartCoroutine (mSlide);
 				}
 			}
 		}
@@ -284,11 +287,10 @@ public class LevelScreen : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Slides all pages and buttons in steps of 40 scaled pixels every 10 ms on a worker thread
-	/// until a full screen width has been covered.
+	/// Slides all pages and buttons in steps of 40 scaled pixels, one step a frame on the main
+	/// thread, until a full screen width has been covered.
 	/// </summary>
-	private void MoveButtons () {
-		System.Threading.Thread aThread = new System.Threading.Thread(delegate () {
+	private IEnumerator MoveButtons () {
 			while (!IsTracking) {
 				
 				float Speed = 0;
@@ -346,11 +348,17 @@ public class LevelScreen : MonoBehaviour {
 					dist = 0;
 				}
 				
-				Thread.Sleep(10);
+				yield return null;
 			}
-		});
-		
-		aThread.Start();
+	}
+	
+	/// <summary>
+	/// A slide cut short by leaving the screen is run to its end, so the static page positions
+	/// are a whole page apart from where it started when the screen opens again.
+	/// </summary>
+	void OnDestroy () {
+		while (mSlide != null && mSlide.MoveNext ()) {
+		}
 	}
 	
 	void Update () {

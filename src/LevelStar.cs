@@ -29,7 +29,7 @@ public class LevelStar : MonoBehaviour {
 		// Bottom-aligns the star to a box of height aHeight, converting reference coordinates to
 		// screen ones.
 		mRectStar.x = ScaleX (v.x);
-		mRectStar.y = ScaleY (v.y+aHeight-mRectStar.height);
+		mRectStar.y = ScaleY (v.y+aHeight)-mRectStar.height;
 			
 	}
 	

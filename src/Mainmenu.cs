@@ -90,6 +90,7 @@ public class Mainmenu : MonoBehaviour {
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				_mPageIndex = PageIndex.Menu;
+				soundPopupExit ();
 			}
 			break;
 			
@@ -97,6 +98,7 @@ public class Mainmenu : MonoBehaviour {
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				_mPageIndex = PageIndex.Menu;
+				soundPopupExit ();
 			}
 			break;
 			
@@ -131,8 +133,8 @@ public class Mainmenu : MonoBehaviour {
 		break;
 		
 		case HELP:
-		// Music is stopped for the help and about pages; soundPopupExit only restarts it when
-		// sound is enabled and nothing is playing.
+		// Music is stopped for the help and about pages; Escape back to the menu restarts it
+		// through soundPopupExit, which plays only when sound is enabled and nothing is playing.
 		if(_mBgSoundPlayer.IsAudioPlaying){
 			_mBgSoundPlayer.StopSound();
 		}
@@ -217,7 +219,7 @@ public class Mainmenu : MonoBehaviour {
 	public IEnumerator ShareScreenshot()
 	{
 		string subject = "Game for You";
-		string body = "Hi! sharing you awesome game "+ElnonorUtilityAndroid.GetGameName() +". https://market://details?id="+ElnonorUtilityAndroid.GetPackageName();
+		string body = "Hi! sharing you awesome game "+ElnonorUtilityAndroid.GetGameName() +". market://details?id="+ElnonorUtilityAndroid.GetPackageName();
 		mIsProcessing = true;
 		yield return new WaitForEndOfFrame();
 	
@@ -234,6 +236,10 @@ public class Mainmenu : MonoBehaviour {
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 			currentActivity.Call("startActivity",intentObject);
+			currentActivity.Dispose();
+			unity.Dispose();
+			intentObject.Dispose();
+			intentClass.Dispose();
 		}
 		// Cleared after the intent is started, whether or not the share ran in the editor.
 		mIsProcessing = false;

@@ -14,7 +14,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AndroidJavaObject
+	public class AndroidJavaObject : IDisposable
 	{
 		private static readonly Dictionary<string, object> sStatics = new Dictionary<string, object> {
 			{ "android.content.pm.PackageManager.GET_ACTIVITIES", 1 },
@@ -84,6 +84,11 @@ namespace UnityEngine
 				return (T)(object)this;
 			}
 			throw new AndroidJavaException("java.lang.NoSuchMethodError: " + aMethod);
+		}
+
+		/// <summary>Releases the reference to the Java object; the stand-in holds none.</summary>
+		public void Dispose()
+		{
 		}
 
 		public override string ToString()

@@ -12,7 +12,8 @@ namespace UnityEngine
 	/// <summary>
 	/// The player loop. A frame runs Start (once, before a component's first Update), Update,
 	/// OnGUI, then the coroutines waiting for the end of the frame; a scene asked for during the
-	/// frame replaces the current one at its end. Time advances 1/30 s a frame.
+	/// frame replaces the current one at its end, calling OnDestroy on what it removes and
+	/// stopping their coroutines. Time advances 1/30 s a frame.
 	/// </summary>
 	public static class Engine
 	{
@@ -89,6 +90,10 @@ namespace UnityEngine
 			if (!sScenes.TryGetValue(aName, out aBuild)) {
 				Debug.Log("Level '" + aName + "' couldn't be loaded because it is not registered");
 				return;
+			}
+			foreach (MonoBehaviour aBehaviour in Behaviours()) {
+				if (!aBehaviour.gameObject.mKeep)
+					Invoke(aBehaviour, "OnDestroy");
 			}
 			sObjects.RemoveAll(aObject => !aObject.mKeep);
 			sEndOfFrame.RemoveAll(aRoutine => !sObjects.Contains(aRoutine.Key.gameObject));

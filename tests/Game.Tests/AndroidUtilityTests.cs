@@ -20,6 +20,6 @@ public class AndroidUtilityTests
 		ElnonorUtilityAndroid.ShareApUrl(new GameObject("Sharer").AddComponent<BannerAddImp>());
 		Assert.DoesNotContain("startActivity", GameDriver.Output);
 		Engine.Frame();
-		Assert.Contains("startActivity: android.content.Intent {action=android.intent.action.SEND, type=text/plain, android.intent.extra.TITLE=Share Via, android.intent.extra.SUBJECT=Game for You, android.intent.extra.TEXT=Hi! sharing you awesome game " + Scenes.PRODUCT_NAME + ". https://market://details?id=" + Scenes.APP_IDENTIFIER + "}", GameDriver.Output);
+		Assert.Contains("startActivity: android.content.Intent {action=android.intent.action.SEND, type=text/plain, android.intent.extra.TITLE=Share Via, android.intent.extra.SUBJECT=Game for You, android.intent.extra.TEXT=Hi! sharing you awesome game " + Scenes.PRODUCT_NAME + ". market://details?id=" + Scenes.APP_IDENTIFIER + "}", GameDriver.Output);
 	}
 }

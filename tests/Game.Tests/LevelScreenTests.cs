@@ -1,4 +1,3 @@
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -12,12 +11,11 @@ public class LevelScreenTests
 		GameDriver.Load("LevelScreen");
 	}
 
-	/// <summary>A flick across an empty strip of the screen, then time for the slide's thread.</summary>
+	/// <summary>A flick across an empty strip of the screen, then the frames of its slide, one step a frame.</summary>
 	private static void Flick(float aFromX, float aToX)
 	{
 		Program.Drag(aFromX, 460, aToX, 460);
-		Thread.Sleep(600);
-		GameDriver.Frames(2);
+		GameDriver.Frames(21);
 	}
 
 	[Fact]
@@ -69,6 +67,18 @@ public class LevelScreenTests
 		Flick(100, 700);
 		Assert.Equal(42f, GameDriver.DrawnStartingWith("LevelSelectionImage/Button-1")[0].Rect.x);
 		Assert.Equal(0f, GameDriver.DrawnStartingWith("LevelSelectionImage/background")[0].Rect.x);
+	}
+
+	[Fact]
+	public void LeavingDuringASlideOpensTheLevelsAgainAtAWholePage()
+	{
+		OpenLevelScreen();
+		Program.Drag(700, 460, 100, 460);
+		GameDriver.Frames(3);
+		GameDriver.Escape();
+		GameDriver.Load("LevelScreen");
+		Assert.Equal(-800f, GameDriver.DrawnStartingWith("LevelSelectionImage/background")[0].Rect.x);
+		Assert.Equal(42f, GameDriver.DrawnStartingWith("LevelSelectionImage/Button-1")[10].Rect.x);
 	}
 
 	[Fact]

@@ -88,7 +88,7 @@ public class MenuTests
 		OpenMenu(SOUND_ON_X);
 		GameDriver.Tap(768, 32);
 		Assert.Contains("startActivity: android.content.Intent {action=android.intent.action.SEND, type=text/plain", GameDriver.Output);
-		Assert.Contains("android.intent.extra.TEXT=Hi! sharing you awesome game " + Scenes.PRODUCT_NAME + ". https://market://details?id=" + Scenes.APP_IDENTIFIER, GameDriver.Output);
+		Assert.Contains("android.intent.extra.TEXT=Hi! sharing you awesome game " + Scenes.PRODUCT_NAME + ". market://details?id=" + Scenes.APP_IDENTIFIER, GameDriver.Output);
 	}
 
 	[Fact]

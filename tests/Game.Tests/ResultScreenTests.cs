@@ -92,7 +92,7 @@ public class ResultScreenTests
 	{
 		Open("LevelFailed", 9, 1);
 		GameDriver.Tap(636, BUTTON_Y);
-		Assert.Contains("android.intent.extra.TEXT=Hi! sharing you awesome game " + Scenes.PRODUCT_NAME, GameDriver.Output);
+		Assert.Contains("android.intent.extra.TEXT=Hi! sharing you awesome game " + Scenes.PRODUCT_NAME + ". market://details?id=" + Scenes.APP_IDENTIFIER + "}", GameDriver.Output);
 		GameDriver.Tap(380, BUTTON_Y);
 		GameDriver.Tap(RATE_X, RATE_Y);
 		Assert.Contains("OpenURL: market://details?id=" + Scenes.APP_IDENTIFIER, GameDriver.Output);
