@@ -68,7 +68,6 @@ public class LevelScreen : MonoBehaviour {
 	private LevelStar[] mlevelStart = new LevelStar[40];
 	public int XCord;
 	private bool isRectUpdated = false;
-	private IEnumerator mSlide;
 
 	// Use this for initialization
 	void Start () {
@@ -259,8 +258,7 @@ public class LevelScreen : MonoBehaviour {
 					IsTracking = false;
 					isRightFromLeft = true;
 					isLeftFromRight = false;
-					mSlide = MoveButtons ();
-					StartCoroutine (mSlide);
+					StartCoroutine (MoveButtons ());
 				}
 			}
 			
@@ -270,8 +268,7 @@ public class LevelScreen : MonoBehaviour {
 					IsTracking = false;
 					isRightFromLeft = false;
 					isLeftFromRight = true;
-					mSlide = MoveButtons ();
-					StartCoroutine (mSlide);
+					StartCoroutine (MoveButtons ());
 				}
 			}
 		}
@@ -354,10 +351,12 @@ public class LevelScreen : MonoBehaviour {
 	
 	/// <summary>
 	/// A slide cut short by leaving the screen is run to its end, so the static page positions
-	/// are a whole page apart from where it started when the screen opens again.
+	/// are a whole page apart from where it started when the screen opens again. The slide's
+	/// state is in the fields, so a fresh MoveButtons goes on from where it stopped.
 	/// </summary>
 	void OnDestroy () {
-		while (mSlide != null && mSlide.MoveNext ()) {
+		IEnumerator aSlide = MoveButtons ();
+		while (aSlide.MoveNext ()) {
 		}
 	}
 	
