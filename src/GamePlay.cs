@@ -168,7 +168,7 @@ public class GamePlay : MonoBehaviour
 				_Particle1 = GetComponentInChildren<ParticleEmitter> ();
 				font = new GUIStyle ();
 				// Font size scales from 14 on a 480-wide screen, so it is 28 on a 960-wide one.
-				font.fontSize = GamePlay.mSHARE_TEXT_ID * Screen.width / 480;
+				font.fontSize = 14 * Screen.width / 480;
 				mTextureGameOver = Resources.Load ("playingGame/lc") as Texture2D;
 				mTextureGameFailed = Resources.Load ("playingGame/over") as Texture2D;
 
@@ -439,7 +439,7 @@ public class GamePlay : MonoBehaviour
 					if (trashColorChange) {
 							counter2++;
 					}
-					if (counter2 > GamePlay.mSOUND2_DISABLED_ID) {
+					if (counter2 > 16) {
 							trashColorChange = false;
 							counter2 = 0;
 					}
@@ -447,7 +447,7 @@ public class GamePlay : MonoBehaviour
 					if (mlistPot [0].potColorChange) {
 							counter3++;
 					}
-					if (counter3 > GamePlay.mSOUND2_DISABLED_ID) {
+					if (counter3 > 16) {
 							mlistPot [0].potColorChange = false;
 							counter3 = 0;
 					}
@@ -574,7 +574,7 @@ public class GamePlay : MonoBehaviour
 
 					// The scale appears only on levels 11 to 29; collisionPotWithScaler uses the
 					// same range.
-					if (GameModel.mLevel > GamePlay.mSOUND1_ID && GameModel.mLevel < 30) {
+					if (GameModel.mLevel > 10 && GameModel.mLevel < 30) {
 							GUI.DrawTexture (mRectScaler, mTextureScaler);
 					}
 
@@ -588,7 +588,7 @@ public class GamePlay : MonoBehaviour
 					// only.
 					if (GameModel.MAX_TIME == 0) {
 							// Moves below 10 get a leading zero, so 7 shows as "07".
-							if (mMovesCount / GamePlay.mSOUND1_ID <= 0) {
+							if (mMovesCount / 10 <= 0) {
 									GUI.Label (new Rect (ScaleX (12), ScaleY (12), ScaleX (100), ScaleY (100)), "<color=White>M : 0" + mMovesCount + "</color>", font);
 							} else {
 									GUI.Label (new Rect (ScaleX (12), ScaleY (12), ScaleX (100), ScaleY (100)), "<color=White>M : " + mMovesCount + "</color>", font);
@@ -601,7 +601,7 @@ public class GamePlay : MonoBehaviour
 							GUI.Label (new Rect (ScaleX (153), ScaleY (12), ScaleX (100), ScaleY (100)), "<color=White> - " + GetTimeInSecond () + "</color>", font);
 					} else if (GameModel.MAX_TIME != 0 && GameModel.TARGET_MOVES_COUNT != 0) {
 							GUI.DrawTexture (mRectTime, mTextureTimer);
-							if (mMovesCount / GamePlay.mSOUND1_ID <= 0) {
+							if (mMovesCount / 10 <= 0) {
 									GUI.Label (new Rect (ScaleX (12), ScaleY (12), ScaleX (100), ScaleY (100)), "<color=White>M : 0" + mMovesCount + "</color>", font);
 							} else {
 									GUI.Label (new Rect (ScaleX (12), ScaleY (12), ScaleX (100), ScaleY (100)), "<color=White>M : " + mMovesCount + "</color>", font);
@@ -622,7 +622,7 @@ public class GamePlay : MonoBehaviour
 					} else {
 							GUI.DrawTexture (mRectTabToPlay, mTextureTabToPlay);
 					}
-					if (GameModel.mGameLevel < GamePlay.mSOUND1_ID) {
+					if (GameModel.mGameLevel < 10) {
 							GUI.Label (new Rect (mRectTabToPlay.x + mRectTabToPlay.width * 36f / 100f, mRectTabToPlay.y + mRectTabToPlay.height * 26f / 100f, 100, 100), "<color=white>LEVEL : 0" + GameModel.mGameLevel + "</color>", font);
 					} else {
 							GUI.Label (new Rect (mRectTabToPlay.x + mRectTabToPlay.width * 36 / 100f, mRectTabToPlay.y + mRectTabToPlay.height * 26 / 100, 100, 100), "<color=white>LEVEL : " + GameModel.mGameLevel + "</color>", font);
@@ -744,7 +744,7 @@ public class GamePlay : MonoBehaviour
 					// Any touch moves the help image below the screen, which MoveHelpBox then
 					// treats as finished.
 					if (isShowHelpBox) {
-							mHelpRect.y = Screen.height + GamePlay.mSOUND1_ID;
+							mHelpRect.y = Screen.height + 10;
 					}
 
 					if (Input.GetTouch (0).phase == TouchPhase.Began) {
@@ -931,7 +931,7 @@ public class GamePlay : MonoBehaviour
 
 	void collisionPotWithScaler ()
 	{
-			if (GameModel.mLevel > GamePlay.mSOUND1_ID && GameModel.mLevel < 30) {
+			if (GameModel.mLevel > 10 && GameModel.mLevel < 30) {
 					// Setting the state to Scale blocks any further halving until the touch ends
 					// and HandleInput clears it, so holding the pot over the scale halves it only
 					// once.
