@@ -1171,39 +1171,39 @@ public class GamePlay : MonoBehaviour
 			// Runs every frame during play, so the static star count always reflects the state at
 			// the moment the result scene loads.
 			if (GameModel.mshowStars == GameModel.showStars.Moves || GameModel.mshowStars == GameModel.showStars.MovesAndTimer) {
-					int MovesAchieved = 0;
-					int TimerAchieved = 0;
+					int MovesUsedPercent = 0;
+					int MovesLeftPercent = 0;
 
 					// Share of the move budget already spent, in whole percent; with a budget of
 					// 20 and 12 moves left this is (8 * 100) / 20 = 40, leaving 60.
-					MovesAchieved = (((GameModel.TARGET_MOVES_COUNT - mMovesCount) * 100) / GameModel.TARGET_MOVES_COUNT);
+					MovesUsedPercent = (((GameModel.TARGET_MOVES_COUNT - mMovesCount) * 100) / GameModel.TARGET_MOVES_COUNT);
 
-					// The name says timer, but this is the percentage of moves still unused; above
-					// 40 gives three stars, above 20 gives two, anything else gives one.
-					TimerAchieved = 100 - MovesAchieved;
-					if (TimerAchieved > 40) {
+					// Percentage of moves still unused; above 40 gives three stars, above 20 gives
+					// two, anything else gives one.
+					MovesLeftPercent = 100 - MovesUsedPercent;
+					if (MovesLeftPercent > 40) {
 							howMuchStarsShow = 3;
-					} else if (TimerAchieved > 20) {
+					} else if (MovesLeftPercent > 20) {
 							howMuchStarsShow = 2;
 					} else {
 							howMuchStarsShow = 1;
 					}
 			} else if (GameModel.mshowStars == GameModel.showStars.Timer) {
 
-					int TimerLeftPercent = 0;
+					int TimeUsedPercent = 0;
 
 					// Percentage of the time limit already used; with a limit of 120 and 90
 					// seconds left this is (30 * 100) / 120 = 25, so 75 remains and three stars
 					// are given.
-					TimerLeftPercent = (((GameModel.MAX_TIME - mTimer) * 100) / GameModel.MAX_TIME);
+					TimeUsedPercent = (((GameModel.MAX_TIME - mTimer) * 100) / GameModel.MAX_TIME);
 
-					int TimerPercent = 0;
+					int TimeLeftPercent = 0;
 
-					TimerPercent = 100 - TimerLeftPercent;
+					TimeLeftPercent = 100 - TimeUsedPercent;
 
-					if (TimerPercent > 40) {
+					if (TimeLeftPercent > 40) {
 							howMuchStarsShow = 3;
-					} else if (TimerPercent > 20) {
+					} else if (TimeLeftPercent > 20) {
 							howMuchStarsShow = 2;
 					} else {
 							howMuchStarsShow = 1;

@@ -65,7 +65,7 @@ public class LevelScreen : MonoBehaviour {
 	private bool isRightFromLeft;
 	private bool mMove;
 	private float dist;
-	private LevelStar[] mlevelStart = new LevelStar[40];
+	private LevelStar[] mLevelStar = new LevelStar[40];
 	public int XCord;
 	private bool isRectUpdated = false;
 
@@ -150,7 +150,7 @@ public class LevelScreen : MonoBehaviour {
 
 			mStarLevelCount[i] = PlayerPrefs.GetInt("LevelStars"+(i+1),0);
 			Debug.Log (mStarLevelCount[k]);
-			mlevelStart[i] = new LevelStar(mStarLevelCount[i]);
+			mLevelStar[i] = new LevelStar(mStarLevelCount[i]);
 		}
 		
 		
@@ -377,7 +377,7 @@ public class LevelScreen : MonoBehaviour {
 			Vector2 aPosition = new Vector2(mLevelButton[i].X,mLevelButton[i].Y);
 			
 			// Stars follow the buttons every frame so they move with the pages while sliding.
-			mlevelStart[i].SetStartposition(aPosition,mLevelButton[i].Height);
+			mLevelStar[i].SetStarPosition(aPosition,mLevelButton[i].Height);
 		}
 	}
 	
@@ -426,7 +426,7 @@ public class LevelScreen : MonoBehaviour {
 					// slightly.
 					px = px + mNumberWidth - ScaleX(10);
 				}
-				mlevelStart[i].DrawStar(mLevelButton[i].X,mLevelButton[i].Y + mLevelButton[i].Height - ScaleY(_mTextureBleckStar.height));
+				mLevelStar[i].DrawStar(mLevelButton[i].X,mLevelButton[i].Y + mLevelButton[i].Height - ScaleY(_mTextureBleckStar.height));
 				
 			}
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelStar : MonoBehaviour {
 	
-	private int mStartCount;
+	private int mStarCount;
 	private Texture2D mTextureStar;
 	private Rect mRectStar;
 	
@@ -11,9 +11,9 @@ public class LevelStar : MonoBehaviour {
 	/// zero or below uses the black star instead.
 	/// </summary>
 	public LevelStar(int starCount){
-		mStartCount = starCount;
-		if( mStartCount > 0 ){
-			mTextureStar = Resources.Load<Texture2D> ("LevelSelectionImage/Star/"+mStartCount);
+		mStarCount = starCount;
+		if( mStarCount > 0 ){
+			mTextureStar = Resources.Load<Texture2D> ("LevelSelectionImage/Star/"+mStarCount);
 			}else{
 			mTextureStar = Resources.Load<Texture2D> ("LevelSelectionImage/star-black");
 		}
@@ -25,7 +25,7 @@ public class LevelStar : MonoBehaviour {
 	void Start () {
 	}
 	
-	public void SetStartposition(Vector2 v,float aHeight){
+	public void SetStarPosition(Vector2 v,float aHeight){
 		// Bottom-aligns the star to a box of height aHeight, converting reference coordinates to
 		// screen ones.
 		mRectStar.x = ScaleX (v.x);
