@@ -59,7 +59,7 @@ public class ElnonorUtilityAndroid
             try
             {
                 // get the package & if exist will return it.
-                AndroidJavaObject appObj = packageManager.Call<AndroidJavaObject>("getPackageInfo", aPackageName, GET_ACTIVITIES);
+                packageManager.Call<AndroidJavaObject>("getPackageInfo", aPackageName, GET_ACTIVITIES);
                 return true;
             }
             catch

@@ -182,10 +182,10 @@ public class GamePlay : MonoBehaviour
 
 				mRectGameFailed = new Rect ((Screen.width - ScaleX (mTextureGameFailed.width)) / 2f, ScaleY (-mTextureGameFailed.height), ScaleX (476), ScaleY (98));
 				mRectGameOver = new Rect ((Screen.width - ScaleX (mTextureGameOver.width)) / 2f, ScaleY (-mTextureGameOver.height), ScaleX (476), ScaleY (98));
-				mRectBackground = new Rect (0, 0, (float)Screen.width, (float)Screen.height);
+				mRectBackground = new Rect (0, 0, Screen.width, Screen.height);
 				mRectToty = new Rect (0, ScaleY (mTextureToty.height), ScaleX (mTextureToty.width), ScaleY (mTextureToty.height));
 				mRectScaler = new Rect (Screen.width - (mTextureScaler.width + 5f), Screen.height - (mTextureScaler.height + ScaleY (60f)), mTextureScaler.width, mTextureScaler.height);
-				mRectTotyCollision = new Rect (0, mTextureToty.height, mTextureToty.width, (float)Screen.height);
+				mRectTotyCollision = new Rect (0, mTextureToty.height, mTextureToty.width, Screen.height);
 				mRectTarget = new Rect (ScaleX (7), ScaleY (0), mTextureTimerrDisable.width, mTextureTimerrDisable.height);
 				mRectTime = new Rect (ScaleX (114), ScaleY (6), ScaleX (mTextureTimer.width), ScaleY (mTextureTimer.height));
 
@@ -922,8 +922,7 @@ public class GamePlay : MonoBehaviour
 					mlistPot [mCollisionPotIndex].waterLevel += mlistPot [mPotSelectedIndex].waterLevel;
 					mlistPot [mPotSelectedIndex].waterLevel = 0;
 			} else {
-					int diff = 0;
-					diff = mlistPot [mCollisionPotIndex].capacity - mlistPot [mCollisionPotIndex].waterLevel;
+					int diff = mlistPot [mCollisionPotIndex].capacity - mlistPot [mCollisionPotIndex].waterLevel;
 					mlistPot [mCollisionPotIndex].waterLevel = mlistPot [mCollisionPotIndex].capacity;
 					mlistPot [mPotSelectedIndex].waterLevel -= diff;
 			}
@@ -1171,16 +1170,13 @@ public class GamePlay : MonoBehaviour
 			// Runs every frame during play, so the static star count always reflects the state at
 			// the moment the result scene loads.
 			if (GameModel.mshowStars == GameModel.showStars.Moves || GameModel.mshowStars == GameModel.showStars.MovesAndTimer) {
-					int MovesUsedPercent = 0;
-					int MovesLeftPercent = 0;
-
 					// Share of the move budget already spent, in whole percent; with a budget of
 					// 20 and 12 moves left this is (8 * 100) / 20 = 40, leaving 60.
-					MovesUsedPercent = (((GameModel.TARGET_MOVES_COUNT - mMovesCount) * 100) / GameModel.TARGET_MOVES_COUNT);
+					int MovesUsedPercent = (((GameModel.TARGET_MOVES_COUNT - mMovesCount) * 100) / GameModel.TARGET_MOVES_COUNT);
 
 					// Percentage of moves still unused; above 40 gives three stars, above 20 gives
 					// two, anything else gives one.
-					MovesLeftPercent = 100 - MovesUsedPercent;
+					int MovesLeftPercent = 100 - MovesUsedPercent;
 					if (MovesLeftPercent > 40) {
 							howMuchStarsShow = 3;
 					} else if (MovesLeftPercent > 20) {
@@ -1190,16 +1186,12 @@ public class GamePlay : MonoBehaviour
 					}
 			} else if (GameModel.mshowStars == GameModel.showStars.Timer) {
 
-					int TimeUsedPercent = 0;
-
 					// Percentage of the time limit already used; with a limit of 120 and 90
 					// seconds left this is (30 * 100) / 120 = 25, so 75 remains and three stars
 					// are given.
-					TimeUsedPercent = (((GameModel.MAX_TIME - mTimer) * 100) / GameModel.MAX_TIME);
+					int TimeUsedPercent = (((GameModel.MAX_TIME - mTimer) * 100) / GameModel.MAX_TIME);
 
-					int TimeLeftPercent = 0;
-
-					TimeLeftPercent = 100 - TimeUsedPercent;
+					int TimeLeftPercent = 100 - TimeUsedPercent;
 
 					if (TimeLeftPercent > 40) {
 							howMuchStarsShow = 3;

@@ -96,11 +96,11 @@ public class LevelScreen : MonoBehaviour {
 		int _Width = 0;
 		if (!isDefineView) {
 			for (int i=0; i<4; i++) {
-				mBackgroundRect[i] = new Rect ((int)_Width, 0, 
+				mBackgroundRect[i] = new Rect (_Width, 0, 
 				                               Screen.width * 100 / 100, Screen.height);
 				// mLevelTitleWidth is never assigned and stays 0, so the title rect only centres
 				// by the screen width.
-				mLevelTitleRect[i] = new Rect ((int)_Width + (Screen.width - mLevelTitleWidth) / 2.0f,
+				mLevelTitleRect[i] = new Rect (_Width + (Screen.width - mLevelTitleWidth) / 2.0f,
 				                               ScaleY (20.83333f), ScaleX (mLevelTitleWidth), 
 				                               ScaleY (mLevelTitleHeight));
 				_Width = _Width + Screen.width * 100 / 100;
@@ -320,7 +320,7 @@ public class LevelScreen : MonoBehaviour {
 				// re-place the buttons.
 				if (dist >= Screen.width) {
 					
-					float extra = dist - (float)Screen.width;
+					float extra = dist - Screen.width;
 					Gap = (int)extra;
 					if (isRightFromLeft) {
 						for (int i = 0; i < 4; i++) {
@@ -439,9 +439,7 @@ public class LevelScreen : MonoBehaviour {
 	
 	public string ConvertIntToString(int aNumber)
 	{
-		string stringText = null;
-		stringText = aNumber.ToString();
-		return stringText;
+		return aNumber.ToString();
 	}
 
 	private float ScaleX (float x) {

@@ -75,7 +75,7 @@ public class Pot : MonoBehaviour {
 		mRectPotg = new Rect(x,y, ScaleX(mTexturePot.width-10), ScaleY(mTexturePot.height));
 	
 		//add water texture
-		mTextureWater = Resources.Load("playingGame/low-water1") as Texture2D; ;
+		mTextureWater = Resources.Load("playingGame/low-water1") as Texture2D;
 		// Water starts with zero height; waterLevel sets the real height later.
 		mRectWater = new Rect(mRectPot.x + ScaleX(21),mRectPot.y+(mRectPot.height - mRectWater.height - ScaleY(8)),ScaleX(mTextureWater.width-10),0); // intial water level as zero.
 
