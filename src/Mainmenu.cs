@@ -111,7 +111,7 @@ public class Mainmenu : MonoBehaviour {
 	/// the same length as _mMenuButton.
 	/// </summary>
 	void LoadButton(){
-		 int[] id = new int[]{1,2,3,4,5,6,7};
+		 int[] id = new int[]{PLAY,STORE,RATEUS,LIKE,HELP,ABOUT,SHARE};
 		 // Positions are in the 800x480 reference layout.
 		 int[] x = new int[]{317,524,110,0,0,736,736};
 		 int[] y = new int[]{200,222,214,0,416,416,0};
